@@ -94,8 +94,8 @@ namespace Fenrobex.CutLog.Localization
 
 		public void WarningMessage(int stringID)
 		{
-			// The caption uses string 2 and the icon is Information, not Warning.
-			MessageBox.Show(GetString(stringID), GetString(2), MessageBoxButtons.OK, MessageBoxIcon.Information);
+			// The caption uses string 2.
+			MessageBox.Show(GetString(stringID), GetString(2), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 		}
 
 
