@@ -11,13 +11,25 @@ namespace Fenrobex.Tests
         // Long enough for at least one tick of OPCProxy's one-second scan timer.
         const int Tick = 2500;
 
-        static int Wait(ref int count, int expected)
+        // PlcStateChanged events raised so far, on the timer thread.
+        int events;
+
+        OPCProxy Watch(string serverName)
         {
-            for (int waited = 0; Volatile.Read(ref count) < expected && waited < 5000; waited += 50)
+            OPCProxy proxy = new OPCProxy(serverName);
+            proxy.PlcStateChanged += () => Interlocked.Increment(ref events);
+            proxy.PlcStateChangedEnable = true;
+            return proxy;
+        }
+
+        // The event count, once it reaches expected or after five seconds.
+        int Events(int expected = 0)
+        {
+            for (int waited = 0; Volatile.Read(ref events) < expected && waited < 5000; waited += 50)
             {
                 Thread.Sleep(50);
             }
-            return Volatile.Read(ref count);
+            return Volatile.Read(ref events);
         }
 
         [Fact]
@@ -31,12 +43,9 @@ namespace Fenrobex.Tests
             plc.DataWrite("PLC_COM.M.M1000", "1");
             plc.DataWrite("PLC_COM.M.M1003", "1");
 
-            OPCProxy proxy = new OPCProxy("job");
-            int events = 0;
-            proxy.PlcStateChanged += () => Interlocked.Increment(ref events);
-            proxy.PlcStateChangedEnable = true;
+            OPCProxy proxy = Watch("job");
 
-            Assert.Equal(1, Wait(ref events, 1));
+            Assert.Equal(1, Events(1));
             proxy.StopScan();
             Assert.Equal(new[] { 100, 101, 102, 103, 104, 105, 106, 107, 108, 109 },
                 new[] { proxy.SED, proxy.LED, proxy.Taper, proxy.Length, proxy.MaxRezVertikal,
@@ -50,23 +59,20 @@ namespace Fenrobex.Tests
             OPCBaseClass plc = new OPCBaseClass("rules");
             plc.DataWrite("PLC_COM.M.M1000", "1");
             plc.DataWrite("PLC_COM.M.M1003", "0");
-            OPCProxy proxy = new OPCProxy("rules");
-            int events = 0;
-            proxy.PlcStateChanged += () => Interlocked.Increment(ref events);
-            proxy.PlcStateChangedEnable = true;
+            OPCProxy proxy = Watch("rules");
 
             Thread.Sleep(Tick);
-            Assert.Equal(0, Volatile.Read(ref events));
+            Assert.Equal(0, Events());
 
             plc.DataWrite("PLC_COM.M.M1003", "1");
-            Assert.Equal(1, Wait(ref events, 1));
+            Assert.Equal(1, Events(1));
             Thread.Sleep(Tick);
-            Assert.Equal(1, Volatile.Read(ref events));
+            Assert.Equal(1, Events());
 
             plc.DataWrite("PLC_COM.M.M1003", "0");
             Thread.Sleep(Tick);
             plc.DataWrite("PLC_COM.M.M1003", "1");
-            Assert.Equal(2, Wait(ref events, 2));
+            Assert.Equal(2, Events(2));
 
             plc.DataWrite("PLC_COM.M.M1000", "0");
             Thread.Sleep(Tick);
@@ -74,7 +80,7 @@ namespace Fenrobex.Tests
             proxy.StartScan();
             plc.DataWrite("PLC_COM.M.M1000", "1");
             Thread.Sleep(Tick);
-            Assert.Equal(2, Volatile.Read(ref events));
+            Assert.Equal(2, Events());
 
             proxy.PlcStateChangedEnable = true;
             plc.DataWrite("PLC_COM.M.M1000", "0");
@@ -82,7 +88,7 @@ namespace Fenrobex.Tests
             proxy.StopScan();
             plc.DataWrite("PLC_COM.M.M1000", "1");
             Thread.Sleep(Tick);
-            Assert.Equal(2, Volatile.Read(ref events));
+            Assert.Equal(2, Events());
         }
 
         [Fact]
