@@ -43,12 +43,13 @@ namespace Fenrobex.CutLog.Localization
 
 				rsStrings = new Dictionary<int, string>();
 				LoadStrings();
-				// Set only after a full load; if LoadStrings throws, the exception is swallowed
-				// and lookups return null for the process lifetime.
+				// Set only after a full load; if LoadStrings throws, the exception reaches the
+				// first caller of this class.
 				translate = true;
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 		}
 
