@@ -10,7 +10,6 @@ namespace OPCAutomation
 {
     public enum OPCDataSource
     {
-        OPCCache = 1,
         OPCDevice = 2
     }
 
