@@ -36,7 +36,7 @@ namespace OPCExample
 
             if (!cycleEnded.WaitOne(5000))
             {
-                Console.WriteLine("No PLC cycle ended within 5 seconds: PLC_COM.M.M1000 and PLC_COM.M.M1003 must both be \"1\".");
+                Console.WriteLine("No PLC cycle ended within 5 seconds: PLC_COM.M.M1000 and PLC_COM.M.M1003 must both be \"1\", and PLC_COM.DR.D1990 to D1999 numbers.");
                 return 1;
             }
             return 0;
