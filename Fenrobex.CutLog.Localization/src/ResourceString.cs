@@ -173,9 +173,9 @@ namespace Fenrobex.CutLog.Localization
 			return ret;
 		}
 
-		public static void SetLanguage(string p)
+		public static void SetLanguage(string cultureName)
 		{
-			CultureInfo c = new CultureInfo(p);
+			CultureInfo c = new CultureInfo(cultureName);
 			// Both cultures are set so formatting and resource lookup agree before the strings are
 			// reloaded.
 			Thread.CurrentThread.CurrentCulture = c;
