@@ -32,25 +32,18 @@ namespace Fenrobex.CutLog.Localization
 		}
 		static ResourceString()
 		{
-			try
+			// Without an entry assembly (as in the forms designer) loading is skipped and
+			// translate stays false, so every lookup returns null.
+			if (Assembly.GetEntryAssembly() == null)
 			{
-				// Without an entry assembly (as in the forms designer) loading is skipped and
-				// translate stays false, so every lookup returns null.
-				if (Assembly.GetEntryAssembly() == null)
-				{
-					return;
-				}
+				return;
+			}
 
-				rsStrings = new Dictionary<int, string>();
-				LoadStrings();
-				// Set only after a full load; if LoadStrings throws, the exception reaches the
-				// first caller of this class.
-				translate = true;
-			}
-			catch (Exception)
-			{
-				throw;
-			}
+			rsStrings = new Dictionary<int, string>();
+			LoadStrings();
+			// Set only after a full load; if LoadStrings throws, the exception reaches the
+			// first caller of this class.
+			translate = true;
 		}
 
 		private ResourceString()
@@ -168,7 +161,7 @@ namespace Fenrobex.CutLog.Localization
 			string ret = null;
 			if (rsStrings.ContainsKey(id))
 			{
-				ret = (rsStrings[id]);
+				ret = rsStrings[id];
 			}
 			return ret;
 		}
