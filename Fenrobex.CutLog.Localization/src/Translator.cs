@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Reflection;
-using Fenrobex.CutLog.Localization;
 using System.Collections.Generic;
 
 namespace Fenrobex.CutLog.Localization
@@ -22,7 +21,7 @@ namespace Fenrobex.CutLog.Localization
 		private bool translating;
 		private Dictionary<Control, int> locId;
 		private Dictionary<Control, bool> resTrans;
-		private Localization.ResourceString rs;
+		private ResourceString rs;
 
 		private System.ComponentModel.Container components = null;
 
@@ -45,7 +44,7 @@ namespace Fenrobex.CutLog.Localization
 
 				locId = new Dictionary<Control, int>();
 				resTrans = new Dictionary<Control, bool>();
-				rs = Localization.ResourceString.GetInstance();
+				rs = ResourceString.GetInstance();
 			}
 			public Translator()
 			{
@@ -56,7 +55,7 @@ namespace Fenrobex.CutLog.Localization
 
 				locId = new Dictionary<Control, int>();
 				resTrans = new Dictionary<Control, bool>();
-				rs = Localization.ResourceString.GetInstance();
+				rs = ResourceString.GetInstance();
 			}
 
 		#endregion
