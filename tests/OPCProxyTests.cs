@@ -35,7 +35,7 @@ namespace Fenrobex.Tests
         [Fact]
         public void CycleEndRaisesPlcStateChangedAndRegistersReadBack()
         {
-            OPCBaseClass plc = new OPCBaseClass("job");
+            OPCBaseClass plc = new OPCBaseClass("cycle");
             for (int i = 0; i < 10; i++)
             {
                 plc.DataWrite("PLC_COM.DR.D199" + i, (100 + i).ToString());
@@ -43,7 +43,7 @@ namespace Fenrobex.Tests
             plc.DataWrite("PLC_COM.M.M1000", "1");
             plc.DataWrite("PLC_COM.M.M1003", "1");
 
-            OPCProxy proxy = Watch("job");
+            OPCProxy proxy = Watch("cycle");
 
             Assert.Equal(1, Events(1));
             proxy.StopScan();
